@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
+using System.IO;
 using System.Windows.Forms;                  
 using System.Xml.Serialization;
 
@@ -63,6 +64,14 @@ namespace TutorialTool
 
 		/// <summary> 必要なデザイナ変数です。</summary>
 		private System.ComponentModel.Container components = null;
+
+		public Form1()
+		{
+			// Windows フォーム デザイナ サポートに必要です。
+			InitializeComponent();
+			// ビットマップはプログラムと同じ場所の BMP フォルダから読み込みます。
+			m_BmpPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BMP") + Path.DirectorySeparatorChar;
+		}
 
 		/// <summary> 使用されているリソースに後処理を実行します。</summary>
 		protected override void Dispose( bool disposing )
@@ -687,14 +696,156 @@ namespace TutorialTool
 		}
 		#endregion
 
+		/// <summary> アプリケーションのメイン エントリ ポイントです。</summary>
+		[STAThread]
+		static void Main() 
+		{
+			Application.Run(new Form1());
+		}
+
+		//開く
+		private void 開くOToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			using( OpenFileDialog Dialog = new OpenFileDialog() ){
+				if( Dialog.ShowDialog() == DialogResult.OK ){
+					LoadFile(Dialog.FileName);
+				}
+			}
+		}
+
 		//保存
 		private void 上書き保存SToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
+			//ファイル名が無い場合は名前を付けて保存
+			if( fileName == null ){
+				名前を付けて保存AToolStripMenuItem_Click( sender, e);
+			}else{
+				SaveFile(fileName);
+			}
 		}
 
 		//名前を付けて保存
 		private void 名前を付けて保存AToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
+			using( SaveFileDialog Dialog = new SaveFileDialog() ){
+				if( Dialog.ShowDialog() == DialogResult.OK ){
+					SaveFile(Dialog.FileName);
+				}
+			}
+		}
+
+		//出力
+		private void ExportButton1_Click(object sender, System.EventArgs e)
+		{
+			using( SaveFileDialog Dialog = new SaveFileDialog() ){
+				if( Dialog.ShowDialog() == DialogResult.OK ){
+					ExportFile(Dialog.FileName);
+				}
+			}
+		}
+
+		//ファイルを読み込んでグリッドに表示
+		internal void LoadFile(string path)
+		{
+			tgTutorialToolData[] Data = null;
+			using( FileStream Stream = new FileStream(path, FileMode.Open) ){
+				Data = (tgTutorialToolData[])new XmlSerializer(typeof(tgTutorialToolData[])).Deserialize(Stream);
+			}
+			System.Drawing.Image NoneImage = System.Drawing.Image.FromFile(m_BmpPath+"None.bmp");
+			System.Drawing.Image TriggerImage = System.Drawing.Image.FromFile(m_BmpPath+"trigger.bmp");
+			System.Drawing.Image PressImage = System.Drawing.Image.FromFile(m_BmpPath+"press.bmp");
+			System.Drawing.Image ReleaseImage = System.Drawing.Image.FromFile(m_BmpPath+"release.bmp");
+
+			this.dataGridView1.Rows.Clear();
+			for(int Cnt = 0;Cnt < Data.Length;Cnt++){
+				object[] Row = new object[21];
+				Row[0] = "F" + Cnt;
+				Row[14] = Data[Cnt].Xpos.ToString();
+				Row[15] = Data[Cnt].Ypos.ToString();
+				Row[16] = Data[Cnt].Mic;
+				Row[17] = Data[Cnt].Pause;
+				// 0 はコンボの空の項目
+				Row[18] = Data[Cnt].Event == 0 ? "" : Data[Cnt].Event.ToString();
+				Row[19] = Data[Cnt].Script == 0 ? "" : Data[Cnt].Script.ToString();
+				Row[20] = Data[Cnt].Cnt.ToString();
+				this.dataGridView1.Rows.Add(Row);
+
+				//キーの状態をイメージとツールチップに設定
+				for(int Key = 1;Key <= 13;Key++){
+					int Bit = 1 << (Key - 1);
+					DataGridViewCell Cell = this.dataGridView1.Rows[Cnt].Cells[Key];
+					if( (Data[Cnt].Trigger & Bit) != 0 ){
+						Cell.Value = TriggerImage;
+						Cell.ToolTipText = "trigger";
+					}else if( (Data[Cnt].Press & Bit) != 0 ){
+						Cell.Value = PressImage;
+						Cell.ToolTipText = "press";
+					}else if( (Data[Cnt].Release & Bit) != 0 ){
+						Cell.Value = ReleaseImage;
+						Cell.ToolTipText = "release";
+					}else{
+						Cell.Value = NoneImage;
+						Cell.ToolTipText = "";
+					}
+				}
+			}
+			fileName = path;
+		}
+
+		//グリッドの内容をファイルに保存
+		internal void SaveFile(string path)
+		{
+			using( FileStream Stream = new FileStream(path, FileMode.Create) ){
+				new XmlSerializer(typeof(tgTutorialToolData[])).Serialize(Stream, GetData());
+			}
+			fileName = path;
+		}
+
+		//グリッドの内容をバイナリで出力
+		internal void ExportFile(string path)
+		{
+			using( BinaryWriter Writer = new BinaryWriter(new FileStream(path, FileMode.Create)) ){
+				foreach( tgTutorialToolData Data in GetData() ){
+					Writer.Write(Data.Trigger);
+					Writer.Write(Data.Press);
+					Writer.Write(Data.Release);
+					Writer.Write(Data.Xpos);
+					Writer.Write(Data.Ypos);
+					Writer.Write(Data.Mic);
+					Writer.Write(Data.Pause);
+					Writer.Write(Data.Event);
+					Writer.Write(Data.Script);
+					Writer.Write(Data.Cnt);
+				}
+			}
+		}
+
+		//グリッドの各行からフレームデータを作成
+		private tgTutorialToolData[] GetData()
+		{
+			tgTutorialToolData[] Data = new tgTutorialToolData[dataGridView1.Rows.Count];
+			for(int Cnt = 0;Cnt < Data.Length;Cnt++){
+				DataGridViewCellCollection Cells = dataGridView1.Rows[Cnt].Cells;
+				//キーの状態はツールチップから取得
+				for(int Key = 1;Key <= 13;Key++){
+					int Bit = 1 << (Key - 1);
+					if( Cells[Key].ToolTipText == "trigger" ){
+						Data[Cnt].Trigger |= Bit;
+					}else if( Cells[Key].ToolTipText == "press" ){
+						Data[Cnt].Press |= Bit;
+					}else if( Cells[Key].ToolTipText == "release" ){
+						Data[Cnt].Release |= Bit;
+					}
+				}
+				Data[Cnt].Xpos = Convert.ToInt32(Cells[14].Value);
+				Data[Cnt].Ypos = Convert.ToInt32(Cells[15].Value);
+				Data[Cnt].Mic = Convert.ToBoolean(Cells[16].Value);
+				Data[Cnt].Pause = Convert.ToBoolean(Cells[17].Value);
+				Data[Cnt].Event = Convert.ToString(Cells[18].Value) == "" ? 0 : Convert.ToInt32(Cells[18].Value);
+				Data[Cnt].Script = Convert.ToString(Cells[19].Value) == "" ? 0 : Convert.ToInt32(Cells[19].Value);
+				Data[Cnt].Cnt = Convert.ToInt32(Cells[20].Value);
+			}
+			return Data;
 		}
 
 		//終了
@@ -718,6 +869,7 @@ namespace TutorialTool
 
 		private void SaveButton_Click(object sender, System.EventArgs e)
 		{
+			上書き保存SToolStripMenuItem_Click( sender, e);
 		}
 
 		private void AddButton_Click(object sender, System.EventArgs e)
@@ -728,9 +880,9 @@ namespace TutorialTool
 			string NewFrame = null;
 
 			//１画面の総フレーム数が20000以上の場合はページを追加する。
-			if( dataGridView1.Columns.Count >= 20000 ){
+			if( dataGridView1.Rows.Count >= 20000 ){
 				//ページ確認
-				if( m_Form2 != null ){
+				if( m_Form2 == null ){
 					//Form2の生成
 					m_Form2 = new Form2();
 					//テキスト書き換え

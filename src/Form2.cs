@@ -28,6 +28,11 @@ namespace TutorialTool
     private DataGridViewImageColumn KeyPanel; 
     private Container components;
 
+    public Form2()
+    {
+      this.InitializeComponent();
+    }
+
     private void DisposeComponents()
     {
       if (this.components == null) return;
@@ -197,9 +202,9 @@ namespace TutorialTool
         columnName = "F" + (this.dataGridView1.Columns.Count - 1);
         column.HeaderText = columnName;
         column.Name = columnName;
-        // Image.FromFile throws if the bitmap at this absolute path is missing, before the column
-        // is added.
-        column.Image = Image.FromFile("C:/TutorialTool/TutorialTool/BMP/None.bmp");
+        // Image.FromFile throws if the bitmap in the BMP folder beside the program is missing,
+        // before the column is added.
+        column.Image = Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BMP", "None.bmp"));
         column.Width = 40;
         this.dataGridView1.Columns.Add((DataGridViewColumn) column);
       }
@@ -214,7 +219,7 @@ namespace TutorialTool
         string extraName = "F" + (this.dataGridView1.Columns.Count - 1);
         extraColumn.HeaderText = extraName;
         extraColumn.Name = extraName;
-        extraColumn.Image = Image.FromFile("C:/TutorialTool/TutorialTool/BMP/None.bmp");
+        extraColumn.Image = Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BMP", "None.bmp"));
         extraColumn.Width = 40;
         this.dataGridView1.Columns.Add((DataGridViewColumn) extraColumn);
       }
@@ -222,6 +227,10 @@ namespace TutorialTool
 
     private void AddButton_Click(object sender, EventArgs e)
     {
+      unsafe
+      {
+        this.AddColumn((DataGridViewImageColumn[]) null, (tgTutorialToolData*) null, 0, 0);
+      }
     }
 
     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
