@@ -756,7 +756,7 @@ namespace TutorialTool
 			System.Drawing.Image PressImage = System.Drawing.Image.FromFile(m_BmpPath+"press.bmp");
 			System.Drawing.Image ReleaseImage = System.Drawing.Image.FromFile(m_BmpPath+"release.bmp");
 
-			this.dataGridView1.Rows.Clear();
+			DataGridViewRow[] Rows = new DataGridViewRow[Data.Length];
 			for(int Cnt = 0;Cnt < Data.Length;Cnt++){
 				object[] Row = new object[21];
 				Row[0] = "F" + Cnt;
@@ -768,12 +768,13 @@ namespace TutorialTool
 				Row[18] = Data[Cnt].Event == 0 ? "" : Data[Cnt].Event.ToString();
 				Row[19] = Data[Cnt].Script == 0 ? "" : Data[Cnt].Script.ToString();
 				Row[20] = Data[Cnt].Cnt.ToString();
-				this.dataGridView1.Rows.Add(Row);
+				Rows[Cnt] = new DataGridViewRow();
+				Rows[Cnt].CreateCells(this.dataGridView1, Row);
 
 				//キーの状態をイメージとツールチップに設定
 				for(int Key = 1;Key <= 13;Key++){
 					int Bit = 1 << (Key - 1);
-					DataGridViewCell Cell = this.dataGridView1.Rows[Cnt].Cells[Key];
+					DataGridViewCell Cell = Rows[Cnt].Cells[Key];
 					if( (Data[Cnt].Trigger & Bit) != 0 ){
 						Cell.Value = TriggerImage;
 						Cell.ToolTipText = "trigger";
@@ -789,6 +790,8 @@ namespace TutorialTool
 					}
 				}
 			}
+			this.dataGridView1.Rows.Clear();
+			this.dataGridView1.Rows.AddRange(Rows);
 			fileName = path;
 		}
 
