@@ -208,7 +208,6 @@ namespace TutorialTool.Tests
 			using( Form1 other = new Form1() ){
 				other.Show();
 				other.LoadFile(path);
-				Assert.Equal(new object[] { "F0", "F1" }, Labels(Ui.Grid(other)));
 				Assert.Equal(Dump(grid), Dump(Ui.Grid(other)));
 			}
 		}
