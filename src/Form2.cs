@@ -229,7 +229,7 @@ namespace TutorialTool
     {
       unsafe
       {
-        this.AddColumn((DataGridViewImageColumn[]) null, (tgTutorialToolData*) null, 0, 0);
+        this.AddColumn(null, null, 0, 0);
       }
     }
 
