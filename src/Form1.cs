@@ -1069,8 +1069,8 @@ namespace TutorialTool
 		{
 			// Columns 1 to 13 are the image columns A through Touch. Frame, coordinates,
 			// checkboxes, combos and Cnt are never stamped. If no mode checkbox is checked, the
-			// cell is left as it was.
-			if( dataGridView1.CurrentCell.ColumnIndex >= 1 && dataGridView1.CurrentCell.ColumnIndex <= 13 ){
+			// cell is left as it was. A header click (index -1) stamps nothing.
+			if( e.RowIndex >= 0 && e.ColumnIndex >= 1 && e.ColumnIndex <= 13 ){
 				if( TriggerCheckBox.Checked == true ){
 					dataGridView1.CurrentCell.Value = System.Drawing.Image.FromFile(m_BmpPath+"trigger.bmp");
 					dataGridView1.CurrentCell.ToolTipText = "trigger";

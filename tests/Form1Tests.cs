@@ -164,6 +164,7 @@ namespace TutorialTool.Tests
 		[Fact]
 		public void CellClick_StampsKeyCellsInTheModeOn()
 		{
+			Ui.ClickCell(form, 1, -1);
 			Add(1);
 			object none = grid[1, 0].Value;
 			Ui.ClickCell(form, 1, 0);
@@ -180,6 +181,8 @@ namespace TutorialTool.Tests
 			Assert.Equal("press", grid[13, 0].ToolTipText);
 			Assert.Equal(Ui.BmpPixel("press.bmp"), Ui.Pixel(grid[13, 0].Value));
 			Ui.Click(form, "ReleaseButton");
+			Ui.ClickCell(form, 2, -1);
+			Assert.Equal("press", grid[13, 0].ToolTipText);
 			Ui.ClickCell(form, 2, 0);
 			Assert.Equal("release", grid[2, 0].ToolTipText);
 			Assert.Equal(Ui.BmpPixel("release.bmp"), Ui.Pixel(grid[2, 0].Value));

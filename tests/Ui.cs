@@ -33,13 +33,20 @@ namespace TutorialTool.Tests
 			Assert.Null(Answer(DialogResult.Cancel, Button(form, button).PerformClick));
 		}
 
-		// セルを選んでグリッドの CellClick を起こす
+		// セルを選んでグリッドの CellClick を起こす（row が -1 なら列見出しのクリック）
 		public static void ClickCell(Form form, int column, int row)
 		{
 			DataGridView grid = Grid(form);
+			DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(column, row);
+			if( row < 0 ){
+				// Mono の OnCellClick は見出しのセルを引けないので、.NET が見出しで起こすのと同じ引数をハンドラに渡す
+				form.GetType().GetMethod("dataGridView1_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(form, new object[] { grid, args });
+				return;
+			}
 			grid.CurrentCell = grid[column, row];
 			typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+				.Invoke(grid, new object[] { args });
 		}
 
 		// action の中で開いたモーダルのダイアログに result で答え、その見出しを返す（開かなければ null）
