@@ -169,19 +169,19 @@ namespace TutorialTool
       this.AutoScaleDimensions = new SizeF(6f, 12f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new System.Drawing.Size(672, 546);
-      this.Controls.Add((Control) this.dataGridView1);
-      this.Controls.Add((Control) this.ReleaseButton);
-      this.Controls.Add((Control) this.PressButton);
-      this.Controls.Add((Control) this.TriggerButton);
-      this.Controls.Add((Control) this.ReleaseCheckBox);
-      this.Controls.Add((Control) this.PressCheckBox);
-      this.Controls.Add((Control) this.TriggerCheckBox);
-      this.Controls.Add((Control) this.AllDeleteButton);
-      this.Controls.Add((Control) this.DeleteButton);
-      this.Controls.Add((Control) this.InsertButton);
-      this.Controls.Add((Control) this.AddButton);
-      this.Controls.Add((Control) this.AllUnlockButton);
-      this.Controls.Add((Control) this.AllLockButton);
+      this.Controls.Add(this.dataGridView1);
+      this.Controls.Add(this.ReleaseButton);
+      this.Controls.Add(this.PressButton);
+      this.Controls.Add(this.TriggerButton);
+      this.Controls.Add(this.ReleaseCheckBox);
+      this.Controls.Add(this.PressCheckBox);
+      this.Controls.Add(this.TriggerCheckBox);
+      this.Controls.Add(this.AllDeleteButton);
+      this.Controls.Add(this.DeleteButton);
+      this.Controls.Add(this.InsertButton);
+      this.Controls.Add(this.AddButton);
+      this.Controls.Add(this.AllUnlockButton);
+      this.Controls.Add(this.AllLockButton);
       this.Name = nameof (Form2);
       this.Text = nameof (Form2);
       ((System.ComponentModel.ISupportInitialize) this.dataGridView1).EndInit();
@@ -206,7 +206,7 @@ namespace TutorialTool
         // before the column is added.
         column.Image = Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BMP", "None.bmp"));
         column.Width = 40;
-        this.dataGridView1.Columns.Add((DataGridViewColumn) column);
+        this.dataGridView1.Columns.Add(column);
       }
       else
       {
@@ -221,7 +221,7 @@ namespace TutorialTool
         extraColumn.Name = extraName;
         extraColumn.Image = Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BMP", "None.bmp"));
         extraColumn.Width = 40;
-        this.dataGridView1.Columns.Add((DataGridViewColumn) extraColumn);
+        this.dataGridView1.Columns.Add(extraColumn);
       }
     }
 
