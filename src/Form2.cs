@@ -41,9 +41,7 @@ namespace TutorialTool
 
     private void InitializeComponent()
     {
-      System.ComponentModel.ComponentResourceManager resources = null;
-      DataGridViewColumn[] dataGridViewColumnArray;
-      resources = new System.ComponentModel.ComponentResourceManager(typeof (Form2));
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof (Form2));
       this.AllUnlockButton = new System.Windows.Forms.Button();
       this.AllLockButton = new System.Windows.Forms.Button();
       this.AllDeleteButton = new System.Windows.Forms.Button();
@@ -149,9 +147,7 @@ namespace TutorialTool
       this.dataGridView1.AllowUserToAddRows = false;
       this.dataGridView1.AllowUserToDeleteRows = false;
       this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-      dataGridViewColumnArray = new DataGridViewColumn[1];
-      dataGridViewColumnArray[0] = this.KeyPanel;
-      this.dataGridView1.Columns.AddRange(dataGridViewColumnArray);
+      this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.KeyPanel });
       this.dataGridView1.Location = new System.Drawing.Point(84, 40);
       this.dataGridView1.Name = "dataGridView1";
       this.dataGridView1.RowHeadersWidth = 15;
@@ -191,15 +187,13 @@ namespace TutorialTool
 
     public unsafe void AddColumn(DataGridViewImageColumn[] ColumnArray, tgTutorialToolData* pLoadData, int succeedNum, int pageNum)
     {
-      DataGridViewImageColumn column = (DataGridViewImageColumn) null;
-      string columnName = (string) null;
       // The limit counts KeyPanel too, so at most 599 step columns are added on this branch.
       if (this.dataGridView1.Columns.Count < 600)
       {
-        column = new DataGridViewImageColumn();
+        DataGridViewImageColumn column = new DataGridViewImageColumn();
         // KeyPanel is always column 0, so the name counts only step columns: with 3 columns
         // present (KeyPanel plus two steps) the new one is "F2".
-        columnName = "F" + (this.dataGridView1.Columns.Count - 1);
+        string columnName = "F" + (this.dataGridView1.Columns.Count - 1);
         column.HeaderText = columnName;
         column.Name = columnName;
         // Image.FromFile throws if the bitmap in the BMP folder beside the program is missing,
