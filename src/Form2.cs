@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace TutorialTool
@@ -178,8 +177,8 @@ namespace TutorialTool
       this.Controls.Add(this.AddButton);
       this.Controls.Add(this.AllUnlockButton);
       this.Controls.Add(this.AllLockButton);
-      this.Name = nameof (Form2);
-      this.Text = nameof (Form2);
+      this.Name = "Form2";
+      this.Text = "Form2";
       ((System.ComponentModel.ISupportInitialize) this.dataGridView1).EndInit();
       this.ResumeLayout(false);
       this.PerformLayout();
@@ -227,7 +226,7 @@ namespace TutorialTool
       }
     }
 
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    protected override void Dispose(bool disposing)
     {
       // Finalizer path: components are managed objects and are left alone; only the base class
       // runs.
